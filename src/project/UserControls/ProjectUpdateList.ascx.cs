@@ -7,13 +7,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using QuasaLia.WADAL.Attentions;
-using QuasaLia.WAModel.Attentions;
 using QuasaLia.WADAL.Projects;
 using QuasaLia.WAModel.Projects;
 using System.Collections.Generic;
 using QuasaLia.WADAL.Users;
-using QuasaLia.WAModel.Users;
 using QuasaLia.WAModel.ViewModels;
 
 public partial class Project_UserControls_ProjectUpdateList : System.Web.UI.UserControl
