@@ -105,6 +105,8 @@ public partial class Project_UserControls_ProjectUpdateList : System.Web.UI.User
 		if (e.CommandName == "ADDCOMMENT")
 		{
 			WACommon.Web.SysUser user = Session["User_Session_key"] as WACommon.Web.SysUser;
+			if (user == null)
+				return;
 			TextBox tb = e.Item.FindControl("txtComment") as TextBox;
 			int updateid = int.Parse(e.CommandArgument.ToString());
 			QuasaLia.WAModel.Projects.UpdateComments comment = new QuasaLia.WAModel.Projects.UpdateComments();
