@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 using QuasaLia.WADAL.Projects;
 using QuasaLia.WAModel.Projects;
-using System.Collections.Generic;
 using QuasaLia.WADAL.Users;
 using QuasaLia.WAModel.ViewModels;
 
