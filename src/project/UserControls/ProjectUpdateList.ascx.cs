@@ -130,7 +130,6 @@ public partial class Project_UserControls_ProjectUpdateList : System.Web.UI.User
 		if (e.CommandName == "VIEWDETAIL")
 		{
 			int updateid=int.Parse(e.CommandArgument.ToString());
-			Project_UserControls_CommentList commentslist = e.Item.FindControl("cl1") as Project_UserControls_CommentList;
 			List<UpdateViewModel> list = new List<UpdateViewModel>();
 			list.Add(dalUpdate.GetUpdateView(updateid));
 			UpdateList = list;
