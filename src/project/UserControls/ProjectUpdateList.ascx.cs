@@ -179,8 +179,8 @@ public partial class Project_UserControls_ProjectUpdateList : System.Web.UI.User
 		{
 			if (this.CurrentUser != null && this.CurrentUser.IsAuthenticated)
 			{
-				if (dalBack.GetModelList("ProjectID=" + update.ProjectId + " AND UserID=" + CurrentUser.UserId + " AND (Status='" + (QuasaLia.WAModel.Projects.BackStatus)BackStatus.SUCCESS_FROZEN
-						+ "' or Status='" + (QuasaLia.WAModel.Projects.BackStatus)BackStatus.WAIT_SUCCESS_SETTLE + "')").Count <= 0)
+				if (dalBack.GetModelList("ProjectID=" + update.ProjectId + " AND UserID=" + CurrentUser.UserId + " AND (Status='" + BackStatus.SUCCESS_FROZEN
+						+ "' or Status='" + BackStatus.WAIT_SUCCESS_SETTLE + "')").Count <= 0)
 					show = false;
 			}
 			else
