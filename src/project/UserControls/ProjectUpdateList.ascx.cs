@@ -24,7 +24,7 @@ public partial class Project_UserControls_ProjectUpdateList : System.Web.UI.User
 
 	#region 属性
 	/// <summary>
-	/// 动态设置项目更新及评论cl列表
+	/// 动态设置项目更新及评论列表
 	/// </summary>
 	public List<QuasaLia.WAModel.ViewModels.UpdateViewModel> UpdateList
 	{
